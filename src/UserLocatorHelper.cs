@@ -27,9 +27,10 @@ namespace Milerel.Modules.UserLocator
         {
             // On a miss this returns the default struct, whose Token and JSON are both null, so
             // callers cannot tell a miss from a stored empty result.
-            return HttpContext.Current.Cache.Get(key) == null ? 
+            object cached = HttpContext.Current.Cache.Get(key);
+            return cached == null ? 
                    default(UserLocatorJsonInfo) : 
-                   (UserLocatorJsonInfo)HttpContext.Current.Cache.Get(key);
+                   (UserLocatorJsonInfo)cached;
         }
 
         public static void SetJsonData(UserLocatorJsonInfo data)
